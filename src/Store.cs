@@ -85,7 +85,7 @@ public class Store : MonoBehaviour {
 	}
 		
 
-void purchaseFailedEvent( string error, int errr )
+void purchaseFailedEvent( string error, int response )
 {		onTimeclick=false;
 	
 	string[] skus = { "timuzsolutions.cartransporter.noads", "timuzsolutions.cartransporter.unlockalltrucks", "timuzsolutions.cartransporter.unlockalllevels" };
